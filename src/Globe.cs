@@ -8,6 +8,7 @@ public class Globe  {
     public static GameObject infoManage = null;
 
     public static int g_screen_width = 720;
+    public static int g_screen_height = 1280;
 
     public static string showModelName = "model1";
 

@@ -1,0 +1,8 @@
+// Stand-in for the engine's RenderTexture (UnityEngine): a texture a camera would draw into.
+namespace UnityEngine
+{
+	public class RenderTexture : Texture
+	{
+		public RenderTexture(int width, int height) { this.width = width; this.height = height; }
+	}
+}

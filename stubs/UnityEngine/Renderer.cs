@@ -1,0 +1,9 @@
+// Stand-in for the engine's Renderer (UnityEngine): holds its material; draws nothing.
+namespace UnityEngine
+{
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		public Material material = new Material();
+	}
+}

@@ -1,0 +1,5 @@
+// Stand-in for the engine's Space (UnityEngine).
+namespace UnityEngine
+{
+	public enum Space { World, Self }
+}
