@@ -21,6 +21,8 @@ static class Scene
 	{
 		GameObject go = new GameObject(name);
 		go.transform.parent = (parent ?? root).transform;
+		go.transform.localPosition = Vector3.zero;
+		go.transform.localScale = Vector3.one;
 		if (tag != null) go.tag = tag;
 		return go;
 	}
@@ -35,6 +37,7 @@ static class Scene
 		GameObject ui = Add("UI Root");
 		ui.transform.localScale = Vector3.one * (2f / 1280);
 		GameObject cam = Add("Camera", ui);
+		cam.transform.localPosition = new Vector3(0, 0, -1000);
 		cam.AddComponent<Camera>().orthographic = true;
 		cam.camera.orthographicSize = 1;
 		cam.AddComponent<UICamera>();
