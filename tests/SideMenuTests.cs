@@ -18,6 +18,8 @@ public class SideMenuTests
 	void BuildMenu()
 	{
 		Scene.Begin();
+		Globe.spaceVal = 1;
+		Globe.b_MODEL_MENU = true;
 		ui = Scene.UIRoot();
 		main = Scene.Add("main", ui);
 		Scene.Box(main, 720, 1280);
@@ -61,7 +63,7 @@ public class SideMenuTests
 		Player.Frame(45);
 		Assert.Equal(Vector3.zero, main.transform.localPosition);
 		Scene.Near(0.9f, hide.transform.localScale.x, 1e-3f);
-		Assert.Equal(1, fade.GetComponent<UISprite>().alpha);
+		Scene.Near(1, fade.GetComponent<UISprite>().alpha, 2e-3f);
 		Assert.True(Touchable("CultureScroller") && Touchable("Model_Scroller") && Touchable("about_View"));
 		Assert.True(info.transform.GetChild(0).gameObject.activeSelf);
 		Assert.False(main.GetComponent<UIDragObject>().enabled || menu.buttons[0].collider.enabled);

@@ -4,7 +4,6 @@ using UnityEngine;
 [RequireComponent(typeof(Camera))]
 public class UICamera : MonoBehaviour
 {
-	static float handledAt = -1;
 	/// A press that moves this far, in pixels, becomes a drag and sends no click.
 	public float dragThreshold = 10;
 	GameObject pressed;
@@ -15,8 +14,6 @@ public class UICamera : MonoBehaviour
 
 	void Update()
 	{
-		if (handledAt == Time.time) return;
-		handledAt = Time.time;
 		if (Input.GetMouseButtonDown(0))
 		{
 			RaycastHit hit;
