@@ -37,6 +37,7 @@ namespace UnityEngine
 			GameObject src = c != null ? c.gameObject : (GameObject)original;
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = Clone(src, null, map);
+			copy.name = src.name + "(Clone)";
 			foreach (var pair in map)
 				if (pair.Key is Component && !(pair.Key is Transform)) CopyFields(pair.Key, pair.Value, map);
 			copy.live = true;
