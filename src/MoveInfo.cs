@@ -16,6 +16,7 @@ public class MoveInfo : MonoBehaviour
 	void Start ()
 	{
 		tweenPos = gameObject.GetComponent<TweenPosition> ();
+		tweenPos.onFinished.Add(new EventDelegate(this, "MyNotification"));
 		scrollview = transform.GetChild (0).GetComponent<UIScrollView> ();
 		viewState = State.HIDE;
 	}

@@ -22,7 +22,7 @@ public class TweenAlpha : UITweener
 		}
 	}
 
-	protected override void OnUpdate(float factor) { value = Mathf.Lerp(from, to, factor); }
+	protected override void OnUpdate(float factor) { value = from * (1 - factor) + to * factor; }
 
 	public static TweenAlpha Begin(GameObject go, float duration, float alpha)
 	{

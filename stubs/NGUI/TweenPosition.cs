@@ -5,7 +5,7 @@ public class TweenPosition : UITweener
 {
 	public Vector3 from, to;
 
-	protected override void OnUpdate(float factor) { transform.localPosition = Vector3.Lerp(from, to, factor); }
+	protected override void OnUpdate(float factor) { transform.localPosition = from * (1 - factor) + to * factor; }
 
 	public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
 	{
