@@ -151,7 +151,7 @@ public class InfoPageTests
 		Assert.Equal(y, Content(0).localPosition.y);
 		Transform title = manager.InfoPages[0].transform.GetChild(1);
 		Scene.Near(440 + 0.4f * y, title.localPosition.y, 0.01f);
-		Scene.Near(Mathf.Max(0.5f, 1 - 0.4f * y / 200), title.GetChild(0).GetComponent<UITexture>().color.r, 0.01f);
+		Scene.Near(System.Math.Max(0.5f, 1 - 0.4f * y / 200), title.GetChild(0).GetComponent<UITexture>().color.r, 0.01f);
 
 		Drag(new Vector2(0, -300), new Vector2(0, 40), 15);
 		Player.Frame(120);

@@ -139,7 +139,7 @@ public class SideMenuTests
 		TapMenuButton(index);
 		Assert.False(anim.buttons[0].collider.enabled || menuObj.GetComponent<UIDragObject>().enabled);
 		float far = 0;
-		for (int i = 0; i < 80; i++) { Player.Frame(); far = Mathf.Max(far, menuObj.transform.localPosition.x); }
+		for (int i = 0; i < 80; i++) { Player.Frame(); far = System.Math.Max(far, menuObj.transform.localPosition.x); }
 		Assert.Equal(720, far);
 		Assert.Equal(view == "ModelView", GameObject.Find("ModelView").transform.GetChild(0).gameObject.activeSelf);
 		Assert.Equal(view == "Culture_View", GameObject.Find("Culture_View").transform.GetChild(0).gameObject.activeSelf);
