@@ -103,7 +103,7 @@ public class iTween : MonoBehaviour
 		}
 		else
 		{
-			Renderer r = GetComponentInChildren();
+			Renderer r = FirstRenderer();
 			from = new Vector3(r != null ? r.material.color.a : 1, 0, 0);
 			to = new Vector3(Number("alpha"), 0, 0);
 		}
@@ -120,7 +120,7 @@ public class iTween : MonoBehaviour
 		return d;
 	}
 
-	Renderer GetComponentInChildren()
+	Renderer FirstRenderer()
 	{
 		foreach (Renderer r in Renderers(transform)) return r;
 		return null;
