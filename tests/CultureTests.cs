@@ -6,7 +6,7 @@ public class CultureTests
 	GameObject cultureView, scroller, ui;
 	GameObject[] cards = new GameObject[3], views = new GameObject[3], backs = new GameObject[3];
 
-	/// Culture_View, the scroller with three cards under a panel, the three views and the buttons.
+	/// Culture_View, the scroller with three cards under a panel in its first child, the three views and the buttons.
 	void BuildCulture()
 	{
 		Scene.Begin();
@@ -15,8 +15,7 @@ public class CultureTests
 		ui = Scene.UIRoot();
 		cultureView = Scene.Add("Culture_View", ui);
 		cultureView.AddComponent<CultureView>();
-		Scene.Add("cards", cultureView);
-		GameObject panel = Scene.Add("panel", ui);
+		GameObject panel = Scene.Add("panel", Scene.Add("cards", cultureView));
 		panel.AddComponent<UIPanel>();
 		scroller = Scene.Add("scroller", panel, "CultureScroller");
 		string[] names = { "mucai", "qicai", "lishi" }, buttons = { "mucai_button", "qicaiButton", "lishi_button" };

@@ -96,10 +96,16 @@ public class MenuAndListTests
 	public void ModelButtonLoadsItsSceneOnce()
 	{
 		Scene.Begin();
-		GameObject ui = Scene.UIRoot();
-		GameObject button = Scene.Add("button", Scene.Add("4", ui));
+		GameObject ui = Scene.UIRoot(), view = Scene.Add("view", ui);
+		view.AddComponent<UIScrollView>();
+		view.AddComponent<SpringPanel>().enabled = false;
+		GameObject button = Scene.Add("button", Scene.Add("4", Scene.Add("grid", view)));
 		Scene.Box(button, 300, 300);
 		button.AddComponent<models_button>();
+		ShowModelName menu = view.AddComponent<ShowModelName>();
+		menu.label_obj = Scene.Add<UILabel>("label").gameObject;
+		menu.dragObj = Scene.Box(Scene.Add("drag", ui), 720, 100).gameObject;
+		menu.dragObj.transform.localPosition = new Vector3(0, -600, 0);
 		int loads = 0;
 		Player.Scene("model5", () => loads++);
 		Scene.Activate();

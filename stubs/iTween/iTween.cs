@@ -49,6 +49,16 @@ public class iTween : MonoBehaviour
 
 	void Halt() { stopped = true; Destroy(this); }
 
+	/// Stops the running tweens of this one's kind on its object, without their oncomplete.
+	void StopOthers()
+	{
+		foreach (Component c in gameObject.GetComponents())
+		{
+			iTween other = c as iTween;
+			if (other != null && other != this && other.kind == kind && other.begun && !other.stopped) other.Halt();
+		}
+	}
+
 	static void Launch(GameObject target, string kind, Hashtable table)
 	{
 		iTween tween = target.AddComponent<iTween>();
@@ -60,6 +70,7 @@ public class iTween : MonoBehaviour
 		if (tween.Has("easetype")) tween.ease = (EaseType)tween.args["easetype"];
 		tween.isLocal = tween.Has("islocal") && (bool)tween.args["islocal"];
 		tween.loop = tween.Has("looptype") && tween.args["looptype"].ToString() == "loop";
+		if (tween.delay <= 0) tween.StopOthers();
 	}
 
 	bool Has(string key) { return args.ContainsKey(key); }
@@ -83,6 +94,7 @@ public class iTween : MonoBehaviour
 
 	void Begin()
 	{
+		StopOthers();
 		begun = true;
 		Transform t = transform;
 		if (kind == "move")
