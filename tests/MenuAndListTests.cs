@@ -5,7 +5,7 @@ using Xunit;
 public class MenuAndListTests
 {
 	[Theory]
-	[InlineData("zh-CN", "zh-CN", "Info_prefads/jianti/j-", "直榫")]
+	[InlineData("ja-JP", "ja-JP", "Info_prefads/riyu/r-", "直ほぞ")]
 	[InlineData("fr-FR", "en-US", "Info_prefads/en/en-", "Straight tenon")]
 	public void LanguageComesFromTheDeviceAndFallsBackToEnglish(string device, string language, string infoPath, string name)
 	{
