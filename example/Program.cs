@@ -3,6 +3,8 @@ using UnityEngine;
 
 static class Program
 {
+	static animationModel model;
+
 	static GameObject Add(string name, GameObject parent)
 	{
 		GameObject go = new GameObject(name);
@@ -69,8 +71,6 @@ static class Program
 		root.SetActive(true);
 	}
 
-	static animationModel model;
-
 	/// A model scene: the camera, "SOUND" with the open and close sounds, the model and its three parts.
 	static void BuildModel()
 	{
@@ -120,7 +120,7 @@ static class Program
 		Player.Frame(320);
 		Say("intro ended; model menu back at x " + GameObject.Find("models").transform.localPosition.x + "; help shown: " + (GameObject.Find("MenuHelpView(Clone)") != null));
 
-		Player.Drag(new Vector2(560, 640), new Vector2(160, 640), 10);
+		Player.Drag(new Vector2(540, 640), new Vector2(140, 640), 10);
 		Player.Frame(120);
 		Say("dragged one model: name shown: " + Name() + "; model index " + Globe.modelCurrentIndex);
 

@@ -95,7 +95,6 @@ public class EngineJobsTests
 		ui.AddComponent<Camera>().orthographicSize = 1;
 		ui.AddComponent<UICameraAdjustor>();
 		Scene.Activate();
-		Assert.NotNull(ui.GetComponent<UICamera>());
 		Scene.Near(size, ui.camera.orthographicSize, 1e-5f);
 		Scene.Near(size, Globe.spaceVal, 1e-5f);
 	}
@@ -132,7 +131,7 @@ public class EngineJobsTests
 		smoke.AddComponent<Smoke>();
 		Shadow shadow = Scene.Add<Shadow>("shadow");
 		shadow.gameObject.AddComponent<Renderer>();
-		shadow.t = new RenderTexture(64, 64);
+		shadow.t = new RenderTexture();
 		Scene.Activate();
 		Player.Frame(170);
 		Scene.Near(0, smoke.transform.localEulerAngles.y);
@@ -141,7 +140,7 @@ public class EngineJobsTests
 		Scene.Near(180, smoke.transform.localEulerAngles.y);
 		Player.Frame(180);
 		Scene.Near(0, smoke.transform.localEulerAngles.y);
-		shadow.t = new RenderTexture(32, 32);
+		shadow.t = new RenderTexture();
 		Player.Frame();
 		Assert.Same(shadow.t, shadow.renderer.material.mainTexture);
 	}

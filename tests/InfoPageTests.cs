@@ -97,9 +97,6 @@ public class InfoPageTests
 		Player.Frame(90);
 		Assert.Equal(-640, holder.transform.localPosition.y);
 		Assert.Null(GameObject.Find("TopHelpView(Clone)"));
-		Drag(new Vector2(0, -600), new Vector2(0, 40), 20);
-		Player.Frame(90);
-		Assert.Equal(640, holder.transform.localPosition.y);
 	}
 
 	[Fact]

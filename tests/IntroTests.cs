@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -31,17 +30,13 @@ public class IntroTests
 		Scene.Activate();
 		Player.Frame(13);
 		Assert.Equal(4320, models.transform.localPosition.x);
-		TextWriter before = System.Console.Out;
-		StringWriter log = new StringWriter();
-		System.Console.SetOut(log);
-		try
+		string printed = Scene.Output(() =>
 		{
 			if (skip) Player.Tap(Scene.Screen(0, -500));
 			else Player.Frame(170);
-		}
-		finally { System.Console.SetOut(before); }
+		});
 		Assert.False(movie.isPlaying);
-		Assert.Equal(skip, !log.ToString().Contains("intro.mp4 has finished"));
+		Assert.Equal(skip, !printed.Contains("intro.mp4 has finished"));
 		Assert.Equal(0, panel.GetComponent<UIPanel>().alpha);
 		Player.Frame(200);
 		Assert.Equal(0, models.transform.localPosition.x);

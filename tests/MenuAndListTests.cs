@@ -121,7 +121,7 @@ public class MenuAndListTests
 	}
 
 	/// A panel 500 wide with a grid of 20 items 100 apart from x 0.
-	static GameObject List<T>(string prefix) where T : MonoBehaviour
+	static GameObject LoopList<T>(string prefix) where T : MonoBehaviour
 	{
 		GameObject panel = Scene.Add("panel");
 		panel.AddComponent<UIPanel>().baseClipRegion = new Vector4(0, 0, 500, 100);
@@ -143,7 +143,7 @@ public class MenuAndListTests
 	public void LoopListMovesFiveItemsAcrossAtItsThresholds()
 	{
 		Scene.Begin();
-		GameObject grid = List<SZUILoopScrollView>("m");
+		GameObject grid = LoopList<SZUILoopScrollView>("m");
 		Scene.Activate();
 		Player.Frame();
 		Assert.Equal(-100, X(grid, "m19"));
@@ -161,7 +161,7 @@ public class MenuAndListTests
 	public void SmallLoopListUsesItsOwnThresholdsAndNames()
 	{
 		Scene.Begin();
-		GameObject grid = List<SZUILoop_small>("s");
+		GameObject grid = LoopList<SZUILoop_small>("s");
 		Scene.Activate();
 		Player.Frame();
 		Assert.Equal(-100, X(grid, "s_019"));
@@ -175,7 +175,7 @@ public class MenuAndListTests
 	public void ToolsLoopListMovesOneItemWhenOneEndShows()
 	{
 		Scene.Begin();
-		GameObject grid = List<SZUILoop_tools>("t");
+		GameObject grid = LoopList<SZUILoop_tools>("t");
 		Scene.Activate();
 		Player.Frame();
 		Assert.Equal(-100, X(grid, "t_019"));

@@ -51,11 +51,11 @@ public class ModelViewerTests
 		Player.Drag(new Vector2(300, 640), new Vector2(500, 640), 10);
 		Quaternion released = model.transform.rotation;
 		Player.Frame();
-		float first = Quaternion.Angle(released, model.transform.rotation);
+		float first = released.eulerAngles.y - model.transform.eulerAngles.y;
 		Player.Frame(60);
 		Quaternion later = model.transform.rotation;
 		Player.Frame();
-		float second = Quaternion.Angle(later, model.transform.rotation);
+		float second = later.eulerAngles.y - model.transform.eulerAngles.y;
 		Assert.True(first > 0.5f && second < first && second > 0, first + " then " + second);
 
 		Player.TouchBegin(new Vector2(300, 640), 0); Player.TouchBegin(new Vector2(420, 640), 1); Player.Frame();
@@ -70,7 +70,7 @@ public class ModelViewerTests
 		Quaternion still = model.transform.rotation;
 		Player.acceleration = new Vector3(Mathf.Sin(0.26f), 0.001f, -Mathf.Cos(0.26f)); Player.Frame(60);
 		Player.acceleration = new Vector3(Mathf.Sin(0.61f), 0.001f, -Mathf.Cos(0.61f)); Player.Frame(90);
-		Scene.Near(20, Quaternion.Angle(still, model.transform.rotation), 1f);
+		Scene.Near(20, model.transform.eulerAngles.y - still.eulerAngles.y, 1f);
 	}
 
 	[Fact]
@@ -84,7 +84,7 @@ public class ModelViewerTests
 		Quaternion turned = model.transform.rotation;
 		Player.Drag(new Vector2(300, 640), new Vector2(500, 640), 5);
 		DoubleTap();
-		Scene.Near(0, Quaternion.Angle(turned, model.transform.rotation), 0);
+		Assert.Equal(turned.eulerAngles, model.transform.eulerAngles);
 		Player.Frame(90);
 		for (int i = 0; i < 3; i++) Assert.Equal(anim.moveToVec[i], parts[i].transform.localPosition);
 		Assert.Equal(3, Count("open"));

@@ -59,6 +59,16 @@ static class Scene
 		return new Vector2(Player.screenWidth / 2f + x * k, Player.screenHeight / 2f + y * k);
 	}
 
+	/// What the scripts print while act runs.
+	public static string Output(System.Action act)
+	{
+		System.IO.TextWriter before = System.Console.Out;
+		System.IO.StringWriter printed = new System.IO.StringWriter();
+		System.Console.SetOut(printed);
+		try { act(); } finally { System.Console.SetOut(before); }
+		return printed.ToString();
+	}
+
 	public static void Near(float expected, float actual, float tolerance = 0.05f)
 	{
 		Assert.True(Mathf.Abs(expected - actual) <= tolerance, "expected " + expected + ", got " + actual);

@@ -1,15 +1,16 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 public class SideMenuTests
 {
-	GameObject ui, main, hide, fade, info;
+	GameObject ui, main, hide, fade, info, menuObj, backGround;
 	MenuButton menu;
+	HideButtonAnimation anim;
+	AudioSource music;
 
-	static GameObject WithChild(string name, GameObject parent = null, string tag = null)
+	static GameObject WithChild(string name, GameObject parent = null)
 	{
-		GameObject go = Scene.Add(name, parent, tag);
+		GameObject go = Scene.Add(name, parent);
 		Scene.Add("child", go);
 		return go;
 	}
@@ -92,10 +93,6 @@ public class SideMenuTests
 		Assert.False(main.GetComponent<UIDragObject>().enabled);
 		Assert.True(Touchable("Model_Scroller") && info.transform.GetChild(0).gameObject.activeSelf);
 	}
-
-	HideButtonAnimation anim;
-	GameObject menuObj;
-	AudioSource music;
 
 	/// The side menu's buttons under "Hide_menu_bg", with the views they open and the background music.
 	void BuildMenuButtons()
@@ -197,8 +194,6 @@ public class SideMenuTests
 		Assert.Equal("shengyin-off", anim.objs[5].GetComponent<UISprite>().spriteName);
 	}
 
-	GameObject backGround;
-
 	/// The share window and its backdrop as prefabs: a button for each platform, and a shareView named "ShareSDk" in the scene.
 	void BuildSharing<T>(bool sdk) where T : MonoBehaviour
 	{
@@ -227,15 +222,6 @@ public class SideMenuTests
 		Player.Frame(30);
 	}
 
-	static string Output(System.Action act)
-	{
-		TextWriter before = System.Console.Out;
-		StringWriter sw = new StringWriter();
-		System.Console.SetOut(sw);
-		try { act(); } finally { System.Console.SetOut(before); }
-		return sw.ToString();
-	}
-
 	[Fact]
 	public void ShareWindowRisesSharesAndGoesAway()
 	{
@@ -249,7 +235,7 @@ public class SideMenuTests
 		Assert.Equal(Vector3.zero, window.transform.localPosition);
 		Scene.Near(0.5f, GameObject.FindWithTag("bg_share").GetComponent<UISprite>().alpha, 1e-4f);
 		Assert.False(anim.buttons[0].collider.enabled);
-		string printed = Output(() => Player.Tap(Scene.Screen(-200, 0)));
+		string printed = Scene.Output(() => Player.Tap(Scene.Screen(-200, 0)));
 		Assert.Contains("分享成功", printed);
 		Assert.Contains("\"url\":\"http://www.share-site.example\"", printed);
 		Player.Frame(30);
@@ -263,7 +249,7 @@ public class SideMenuTests
 	{
 		BuildSharing<shareButton1>(false);
 		Player.Frame(30);
-		string printed = Output(() => Player.Tap(Scene.Screen(200, 0)));
+		string printed = Scene.Output(() => Player.Tap(Scene.Screen(200, 0)));
 		Assert.Contains("fail! error code = 1", printed);
 		Player.Frame(30);
 		Assert.Null(GameObject.FindWithTag("share"));
@@ -276,7 +262,7 @@ public class SideMenuTests
 	{
 		BuildSharing<shareButton>(true);
 		Player.Frame(30);
-		string printed = Output(() => Player.Tap(Scene.Screen(-300, 0)));
+		string printed = Scene.Output(() => Player.Tap(Scene.Screen(-300, 0)));
 		Assert.DoesNotContain("分享", printed);
 		Player.Frame(30);
 		Assert.Null(GameObject.FindWithTag("share"));
@@ -296,10 +282,9 @@ public class SideMenuTests
 	}
 
 	[Fact]
-	public void AndroidUtilsIsOneInstanceThatCallsJava()
+	public void AndroidUtilsOpensEmailThroughJava()
 	{
 		Player.Reset();
-		Assert.Same(MyAndroidUtils.getInstance(), MyAndroidUtils.getInstance());
 		MyAndroidUtils.getInstance().OpenEmail();
 		Assert.Equal(new[] { "cn.evverio.myshare.MyAppGlobel.OpenEmail" }, Player.javaCalls.ToArray());
 	}

@@ -5,7 +5,7 @@ using UnityEngine;
 public class UICamera : MonoBehaviour
 {
 	/// A press that moves this far, in pixels, becomes a drag and sends no click.
-	public float dragThreshold = 10;
+	float dragThreshold = 10;
 	GameObject pressed;
 	UIScrollView scroll;
 	UIDragObject dragObject;

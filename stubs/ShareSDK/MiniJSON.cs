@@ -1,7 +1,5 @@
-// Stand-in for the sharing SDK's MiniJSON: writes Hashtables, lists, strings, numbers and booleans as JSON.
-using System;
+// Stand-in for the sharing SDK's MiniJSON: writes Hashtables, strings and booleans as JSON.
 using System.Collections;
-using System.Globalization;
 using System.Text;
 using System.Text.Json;
 
@@ -35,13 +33,6 @@ namespace cn.sharesdk.unity3d
 				}
 				sb.Append('}');
 			}
-			else if (v is IList)
-			{
-				sb.Append('[');
-				for (int i = 0; i < ((IList)v).Count; i++) { if (i > 0) sb.Append(','); Write(((IList)v)[i], sb); }
-				sb.Append(']');
-			}
-			else if (v is IConvertible) sb.Append(Convert.ToDouble(v, CultureInfo.InvariantCulture).ToString("R", CultureInfo.InvariantCulture));
 			else Write(v.ToString(), sb);
 		}
 	}

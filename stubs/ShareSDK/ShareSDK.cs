@@ -11,6 +11,9 @@ namespace cn.sharesdk.unity3d
 		static string callbackObjectName;
 		static Dictionary<PlatformType, Hashtable> configs = new Dictionary<PlatformType, Hashtable>();
 
+		/// Forgets the app key, the callback object and the platform configs, for Player.Reset.
+		internal static void Forget() { appKey = null; callbackObjectName = null; configs.Clear(); }
+
 		public static void open(string appKey) { ShareSDK.appKey = appKey; }
 		public static void setCallbackObjectName(string name) { callbackObjectName = name; }
 		public static void setPlatformConfig(PlatformType type, Hashtable configInfo) { configs[type] = configInfo; }

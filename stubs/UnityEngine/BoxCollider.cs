@@ -1,9 +1,8 @@
-// Stand-in for the engine's BoxCollider (UnityEngine): a box, its center and size in its object's space.
+// Stand-in for the engine's BoxCollider (UnityEngine): a box of its size, centred on its object, in its object's space.
 namespace UnityEngine
 {
 	public class BoxCollider : Collider
 	{
-		public Vector3 center = Vector3.zero;
 		public Vector3 size = Vector3.one;
 
 		/// The distance along the ray to the box, or -1 where the ray misses it.
@@ -20,13 +19,13 @@ namespace UnityEngine
 			for (int i = 0; i < 3; i++)
 			{
 				float oi = i == 0 ? o.x : i == 1 ? o.y : o.z, di = i == 0 ? d.x : i == 1 ? d.y : d.z;
-				float c = i == 0 ? center.x : i == 1 ? center.y : center.z, h = (i == 0 ? size.x : i == 1 ? size.y : size.z) / 2;
+				float h = (i == 0 ? size.x : i == 1 ? size.y : size.z) / 2;
 				if (System.Math.Abs(di) < 1e-9f)
 				{
-					if (oi < c - h - 1e-4f || oi > c + h + 1e-4f) return -1;
+					if (oi < -h - 1e-4f || oi > h + 1e-4f) return -1;
 					continue;
 				}
-				float a = (c - h - oi) / di, b = (c + h - oi) / di;
+				float a = (-h - oi) / di, b = (h - oi) / di;
 				near = System.Math.Max(near, System.Math.Min(a, b));
 				far = System.Math.Min(far, System.Math.Max(a, b));
 			}

@@ -5,7 +5,6 @@ namespace UnityEngine
 {
 	public class Camera : Component
 	{
-		public bool enabled = true;
 		public bool orthographic;
 		public float orthographicSize = 5;
 		public float fieldOfView = 60;

@@ -1,6 +1,4 @@
 // Stand-in for the engine's Component (UnityEngine).
-using System;
-
 namespace UnityEngine
 {
 	public class Component : Object
@@ -15,7 +13,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return go.renderer; } }
 
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public Component GetComponent(string type) { return go.GetComponent(type); }
 	}
 }

@@ -8,7 +8,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal List<Component> components = new List<Component>();
-		internal bool activeSelf0 = true;
+		internal bool mActiveSelf = true;
 		/// False for a prefab or a copy being built: such an object is not in the scene.
 		internal bool live = true;
 		internal bool keep;
@@ -17,7 +17,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 
 		internal GameObject(string name, bool inScene)
@@ -29,21 +28,21 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return mTransform; } }
-		public bool activeSelf { get { return activeSelf0; } }
+		public bool activeSelf { get { return mActiveSelf; } }
 		public bool activeInHierarchy
 		{
 			get
 			{
 				for (Transform t = mTransform; t != null; t = t.parent)
-					if (!t.gameObject.activeSelf0) return false;
+					if (!t.gameObject.mActiveSelf) return false;
 				return mTransform.root.gameObject.live && !destroyed;
 			}
 		}
 
 		public void SetActive(bool value)
 		{
-			if (activeSelf0 == value) return;
-			activeSelf0 = value;
+			if (mActiveSelf == value) return;
+			mActiveSelf = value;
 			Player.Refresh(this);
 		}
 

@@ -5,7 +5,5 @@ namespace UnityEngine
 	{
 		public Texture mainTexture;
 		public Color color = Color.white;
-
-		internal Material Copy() { return (Material)MemberwiseClone(); }
 	}
 }

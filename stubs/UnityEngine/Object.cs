@@ -1,6 +1,5 @@
 // Stand-in for the engine's Object (UnityEngine): names, Instantiate, Destroy, and null once destroyed.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -48,7 +47,7 @@ namespace UnityEngine
 		static GameObject Clone(GameObject src, Transform parent, Dictionary<Object, Object> map)
 		{
 			GameObject go = new GameObject(src.name, false);
-			go.tag = src.tag; go.layer = src.layer; go.activeSelf0 = src.activeSelf;
+			go.tag = src.tag; go.layer = src.layer; go.mActiveSelf = src.activeSelf;
 			Transform s = src.transform, t = go.transform;
 			t.mParent = parent;
 			if (parent != null) parent.children.Add(t);
@@ -73,21 +72,6 @@ namespace UnityEngine
 		{
 			Object o = v as Object;
 			if (o != null) return map.ContainsKey(o) ? map[o] : o;
-			if (v is Material) return ((Material)v).Copy();
-			Array a = v as Array;
-			if (a != null)
-			{
-				Array r = Array.CreateInstance(a.GetType().GetElementType(), a.Length);
-				for (int i = 0; i < a.Length; i++) r.SetValue(Remap(a.GetValue(i), map), i);
-				return r;
-			}
-			IList l = v as IList;
-			if (l != null && v.GetType().IsGenericType)
-			{
-				IList r = (IList)Activator.CreateInstance(v.GetType());
-				foreach (object e in l) r.Add(Remap(e, map));
-				return r;
-			}
 			return v;
 		}
 	}

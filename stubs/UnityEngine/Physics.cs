@@ -19,7 +19,6 @@ namespace UnityEngine
 					{
 						best = d;
 						hitInfo.collider = box;
-						hitInfo.distance = d;
 					}
 				}
 			}

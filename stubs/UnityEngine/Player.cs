@@ -39,6 +39,7 @@ namespace UnityEngine
 			acceleration = Vector3.zero; hostMouse = Vector3.zero; hostMouseHeld = false;
 			Input.touches = new Touch[0]; Input.mouseHeld = Input.mouseDown = Input.mouseUp = false;
 			Input.mouse = Vector3.zero; Input.wheel = 0; Input.keysDown.Clear();
+			cn.sharesdk.unity3d.ShareSDK.Forget();
 		}
 
 		/// The prefab that Resources.Load returns for path: an object outside the scene, to build children under.
@@ -119,7 +120,7 @@ namespace UnityEngine
 			foreach (Finger f in fingers)
 			{
 				if (!f.set) f.phase = TouchPhase.Stationary;
-				touches.Add(new Touch { fingerId = f.id, phase = f.phase, position = f.position, deltaPosition = f.position - f.framePosition, tapCount = f.tapCount });
+				touches.Add(new Touch { phase = f.phase, position = f.position, deltaPosition = f.position - f.framePosition, tapCount = f.tapCount });
 			}
 			Input.touches = touches.ToArray();
 			bool wasHeld = Input.mouseHeld;

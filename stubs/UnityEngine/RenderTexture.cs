@@ -3,6 +3,5 @@ namespace UnityEngine
 {
 	public class RenderTexture : Texture
 	{
-		public RenderTexture(int width, int height) { this.width = width; this.height = height; }
 	}
 }

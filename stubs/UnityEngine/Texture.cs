@@ -1,8 +1,7 @@
-// Stand-in for the engine's Texture (UnityEngine): an image's name and size; nothing is drawn.
+// Stand-in for the engine's Texture (UnityEngine): an image; nothing is drawn.
 namespace UnityEngine
 {
 	public class Texture : Object
 	{
-		public int width, height;
 	}
 }

@@ -103,7 +103,6 @@ public class iTween : MonoBehaviour
 			to = Has("position") ? (Vector3)args["position"] : from;
 			if (Has("x")) to.x = Number("x");
 			if (Has("y")) to.y = Number("y");
-			if (Has("z")) to.z = Number("z");
 			if (Has("path")) { path = (Vector3[])args["path"]; from = path[0]; to = path[path.Length - 1]; }
 		}
 		else if (kind == "scale") { from = t.localScale; to = (Vector3)args["scale"]; }
