@@ -68,7 +68,7 @@ public class CultureTests
 		Assert.Equal(1, scroller.transform.parent.GetComponent<UIPanel>().alpha);
 		Assert.False(cards[i].collider.enabled);
 		Player.Frame(40);
-		Scene.Near(0, cards[i].transform.localEulerAngles.y % 360, 0.01f);
+		Assert.Equal(Vector3.zero, cards[i].transform.localEulerAngles);
 		Scene.Near(1, cards[i].transform.localScale.x, 1e-4f);
 		Scene.Near(0.6f, views[i].transform.localScale.x, 1e-4f);
 		Assert.True(cards[i].collider.enabled && cards[i].transform.GetChild(0).collider.enabled);
