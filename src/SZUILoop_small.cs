@@ -63,7 +63,7 @@ public class SZUILoop_small : MonoBehaviour {
 				for( int k = 0; k < 5; ++k )
 				{
 					UIWidget w = itemList[topIndex];
-					w.cachedTransform.localPosition = itemList[endIndex].cachedTransform.localPosition + new Vector3(posXFactor * posParam.x * posParam.z, posYFactor * posParam.y * posParam.w);
+					w.cachedTransform.localPosition = itemList[endIndex].cachedTransform.localPosition + new Vector3(posXFactor * posParam.x * posParam.z, -posYFactor * posParam.y * posParam.w);
 					itemList.RemoveAt(topIndex);
 					itemList.Insert(endIndex, w);
 				}

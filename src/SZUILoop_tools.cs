@@ -55,9 +55,9 @@ public class SZUILoop_tools : MonoBehaviour {
 			}	
 			if(fromIndex>-1){
                 UIWidget sItem = itemList[fromIndex];
-				Vector3 tOffset=new Vector3(offset*posParam.x*posParam.z, offset * posParam.y * posParam.w, 0);
-                // Places the moved item one cell beyond the opposite end, e.g. cellHeight 100
-                // vertical gives a 100 y shift.
+				Vector3 tOffset=new Vector3(offset*posParam.x*posParam.z, -offset * posParam.y * posParam.w, 0);
+                // Places the moved item one cell beyond the opposite end; a vertical grid runs down,
+                // so moving after the last with cellHeight 100 gives a -100 y shift.
                 sItem.cachedTransform.localPosition = itemList[toIndex].cachedTransform.localPosition + tOffset;
                 itemList.RemoveAt(fromIndex);
                 // List order must keep matching screen order for the next frame's end checks.

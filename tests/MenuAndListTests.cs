@@ -120,22 +120,24 @@ public class MenuAndListTests
 		Assert.False(Globe.b_TOP_DRAG_VIEW);
 	}
 
-	/// A panel 500 wide with a grid of 20 items 100 apart from x 0.
-	static GameObject LoopList<T>(string prefix) where T : MonoBehaviour
+	/// A panel 500 long with a grid of 20 items 100 apart from 0: rightwards, or downwards as NGUI lays out a vertical grid.
+	static GameObject LoopList<T>(string prefix, bool vertical = false) where T : MonoBehaviour
 	{
 		GameObject panel = Scene.Add("panel");
-		panel.AddComponent<UIPanel>().baseClipRegion = new Vector4(0, 0, 500, 100);
+		panel.AddComponent<UIPanel>().baseClipRegion = vertical ? new Vector4(0, 0, 100, 500) : new Vector4(0, 0, 500, 100);
 		panel.AddComponent<UIScrollView>();
 		GameObject grid = Scene.Add("grid", panel);
-		grid.AddComponent<UIGrid>().cellWidth = 100;
-		for (int i = 0; i < 20; i++) Scene.Add<UIWidget>("w", grid).transform.localPosition = new Vector3(100 * i, 0, 0);
+		UIGrid cells = grid.AddComponent<UIGrid>();
+		cells.cellWidth = cells.cellHeight = 100;
+		if (vertical) cells.arrangement = UIGrid.Arrangement.Vertical;
+		for (int i = 0; i < 20; i++) Scene.Add<UIWidget>("w", grid).transform.localPosition = vertical ? new Vector3(0, -100 * i, 0) : new Vector3(100 * i, 0, 0);
 		grid.AddComponent<T>().GetType().GetField("perfix").SetValue(grid.GetComponent<T>(), prefix);
 		return grid;
 	}
 
-	static float X(GameObject grid, string name)
+	static float X(GameObject grid, string name, bool y = false)
 	{
-		foreach (Transform t in grid.transform) if (t.name == name) return t.localPosition.x;
+		foreach (Transform t in grid.transform) if (t.name == name) return y ? t.localPosition.y : t.localPosition.x;
 		return float.NaN;
 	}
 
@@ -182,6 +184,16 @@ public class MenuAndListTests
 		Assert.Equal(1800, X(grid, "t_018"));
 		Player.Frame();
 		Assert.Equal(-200, X(grid, "t_018"));
+	}
+
+	[Fact]
+	public void LoopListsPutTheLastItemAboveTheFirstInAVerticalGrid()
+	{
+		Scene.Begin();
+		GameObject m = LoopList<SZUILoopScrollView>("m", true), s = LoopList<SZUILoop_small>("s", true), t = LoopList<SZUILoop_tools>("t", true);
+		Scene.Activate();
+		Player.Frame();
+		Assert.Equal(new[] { 100f, 500f, 100f, 100f }, new[] { X(m, "m19", true), X(m, "m15", true), X(s, "s_019", true), X(t, "t_019", true) });
 	}
 
 	[Fact]
