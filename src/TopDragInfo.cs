@@ -117,7 +117,7 @@ public class TopDragInfo : MonoBehaviour
 			case State.TOP:
 				if (transform.localPosition.y < topVal) {
 					if(Mathf.Abs(topVal-transform.localPosition.y)>s_height/2-topRect){
-						viewState=State.TOP;
+						viewState=State.BOTTOM;
 						SpringPanel.Begin(gameObject,new Vector3(0,hideVal,0),10f);
 						SpringPanel.Begin(_info,Vector3.zero,10f);
 					}else{

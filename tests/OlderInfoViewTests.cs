@@ -50,6 +50,9 @@ public class OlderInfoViewTests
 		Player.Frame(90);
 		Scene.Near(-1490, sheets[1].transform.localPosition.y, 0.01f);
 		Assert.Equal(Vector3.zero, GameObject.Find("_info").transform.localPosition);
+		Player.Drag(Scene.Screen(0, -600), Scene.Screen(0, 0), 12);
+		Player.Frame(90);
+		Scene.Near(-360, sheets[1].transform.localPosition.y, 0.01f);
 	}
 
 	[Fact]
