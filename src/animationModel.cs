@@ -141,9 +141,12 @@ public class animationModel : MonoBehaviour {
 		
 	}
 	
-	void RotateEnd()
+	void RotateEnd(GameObject obj)
 	{
-		bOpen = true;
+		// Closing, the turned part ends the animation only when it is also the first part.
+		if(bOpen && obj != obj1[0])
+			return;
+		bOpen = !bOpen;
 		rz.startRotation();
 		bAnimation = false;
 	}

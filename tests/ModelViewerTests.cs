@@ -110,6 +110,9 @@ public class ModelViewerTests
 		DoubleTap(); Player.Frame(100);
 		Scene.Near(270, parts[2].transform.localEulerAngles.x);
 		Assert.Equal(anim.initVec[0], parts[0].transform.localPosition);
+		anim.obj1 = new[] { parts[2] };
+		for (int i = 0; i < 3; i++) { DoubleTap(); Player.Frame(100); }
+		Scene.Near(300, parts[2].transform.localEulerAngles.x, 0.01f);
 	}
 
 	[Theory]
