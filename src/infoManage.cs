@@ -91,7 +91,7 @@ public class infoManage : MonoBehaviour {
 		
 		// The outgoing page becomes the left neighbour with input off and its scroll and title
 		// reset, so it is back at its top when swiped to again.
-		objs [0].transform.localPosition = new Vector3 (-720,  objs [0].transform.localPosition.y, 0);
+		objs [0].transform.localPosition = new Vector3 (-Globe.g_screen_width,  objs [0].transform.localPosition.y, 0);
 		objs [0].GetComponent<moveObject> ().enabled = false;
 		objs [0].transform.GetChild (0).collider.enabled = false;
 
@@ -136,7 +136,7 @@ public class infoManage : MonoBehaviour {
 			pot.HidePoint();
 		}
 
-		objs [2].transform.localPosition = new Vector3 (720,  objs [2].transform.localPosition.y, 0);
+		objs [2].transform.localPosition = new Vector3 (Globe.g_screen_width,  objs [2].transform.localPosition.y, 0);
 		objs [2].GetComponent<moveObject> ().enabled = false;
 		objs [2].transform.GetChild (0).collider.enabled = false;
 		objs [2].transform.GetChild (1).GetChild (0).gameObject.GetComponent  <UITexture> ().color = Color.white;
@@ -251,16 +251,16 @@ public class infoManage : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// bleft true fills the right slot (+720, title at -360) after a left swipe; false fills the
+	/// bleft true fills the right slot (a screen width right, title at -360) after a left swipe; false fills the
 	/// left slot.
 	/// </summary>
 	void createPageForIndex(int index, bool bleft){
 
-		int xpos = -720;
+		int xpos = -Globe.g_screen_width;
 		int xRight = 360;
 		int objIndex = 0;
 		if (bleft) {
-			xpos = 720;
+			xpos = Globe.g_screen_width;
 			xRight = -360;
 			objIndex = 2;
 		}

@@ -180,9 +180,8 @@ public class moveObject : MonoBehaviour {
 
 					// Momentum comes from the last frame's finger motion and is capped at speed
 					// (60).
-					if (tempSpeed < speed){
-						tempSpeed = Mathf.Abs(axis_y)*speed* Time.deltaTime*2;
-					}else{
+					tempSpeed = Mathf.Abs(axis_y)*speed* Time.deltaTime*2;
+					if (tempSpeed > speed){
 						tempSpeed = speed;
 					}
 				}

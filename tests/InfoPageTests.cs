@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class InfoPageTests
+public class InfoPageTests : System.IDisposable
 {
 	GameObject ui, holder, view, label;
 	infoManage manager;
@@ -66,6 +66,8 @@ public class InfoPageTests
 
 	Transform Content(int page) { return manager.InfoPages[page].transform.GetChild(0); }
 
+	public void Dispose() { Globe.g_screen_width = 720; }
+
 	[Fact]
 	public void DraggingUpFromTheBottomOpensTheModelsInfo()
 	{
@@ -99,20 +101,24 @@ public class InfoPageTests
 		Assert.Null(GameObject.Find("TopHelpView(Clone)"));
 	}
 
-	[Fact]
-	public void SwipingTheMiddlePageShowsTheNextModel()
+	[Theory]
+	[InlineData(720)]
+	[InlineData(800)]
+	public void SwipingTheMiddlePageShowsTheNextModel(int width)
 	{
 		BuildInfo();
+		Globe.g_screen_width = width;
 		Open();
 		Drag(new Vector2(200, 0), new Vector2(-50, 0), 10);
 		Player.Frame(30);
 		Assert.Equal(1, manager.currentIndex);
 		Assert.Equal(1, Globe.modelCurrentIndex);
 		Assert.False(manager.InfoPages[26].activeSelf);
+		Assert.Equal(new Vector3(-width, -640, 0), manager.InfoPages[0].transform.localPosition);
 		Assert.Equal(new Vector3(0, -640, 0), manager.InfoPages[1].transform.localPosition);
-		Assert.Equal(new Vector3(720, -640, 0), manager.InfoPages[2].transform.localPosition);
+		Assert.Equal(new Vector3(width, -640, 0), manager.InfoPages[2].transform.localPosition);
 		Assert.True(manager.InfoPages[2].activeSelf && Content(1).collider.enabled && !Content(0).collider.enabled);
-		Assert.Equal(-720, view.transform.localPosition.x);
+		Assert.Equal(-width, view.transform.localPosition.x);
 		Assert.Equal("Modern tenon", label.GetComponent<UILabel>().text);
 
 		Drag(new Vector2(200, 0), new Vector2(-4, 0), 40);
@@ -153,6 +159,12 @@ public class InfoPageTests
 		Drag(new Vector2(0, -300), new Vector2(0, 40), 15);
 		Player.Frame(120);
 		Assert.Equal(720, Content(0).localPosition.y);
+
+		Player.TouchBegin(Scene.Screen(0, 0)); Player.Frame();
+		for (int i = 0; i <= 10; i++) { Player.TouchMove(Scene.Screen(0, -40 - 2 * i)); Player.Frame(); }
+		Player.TouchEnd(); Player.Frame(200);
+		y = Content(0).localPosition.y;
+		Assert.True(y > 400 && y < 700, "coasted to " + y);
 	}
 
 	[Fact]
