@@ -17,16 +17,13 @@ public class Rotate : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {		
+		// Spins around the world Y axis each frame by axisX times the current speed. Touches are
+		// read once a frame, here, so a release is neither missed nor handled twice.
+		transform.Rotate(new Vector3( 0f, axisX, 0f) * Rigid(),Space.World);
 		if(!MoveMenu)
 		{
 			showModels();
 		}
-	}
-	
-	void FixedUpdate()
-	{
-		// Spins around the world Y axis each physics step by axisX times the current speed.
-		transform.Rotate(new Vector3( 0f, axisX, 0f) * Rigid(),Space.World);
 	}
 	
 	float Rigid()
@@ -113,11 +110,11 @@ public class Rotate : MonoBehaviour {
 	}
 	void rotateToMenuCenter(float time)
 	{
-		// Rounds the yaw to a 13° step, with a remainder over 7 rounding up, then targets step ×
-		// 13.33. For example, 100° gives step 8 and 106.64°.
+		// Rounds the yaw to the nearest 13.33° slot, the ring's spacing in Main. For example, 350°
+		// gives slot 26 and 346.58°.
 		int angelInt = (int)(transform.localEulerAngles.y +0.5f);
-		int ind= angelInt/13;
-		if(angelInt%13>7)
+		int ind= (int)(angelInt/13.33f);
+		if(angelInt%13.33f>6.665f)
 		{
 			ind = ind+1;
 		}

@@ -26,6 +26,7 @@ public class RingLeafPointTests
 	public void RingSpinsCoastsAndSnapsToTheNearestSlot()
 	{
 		BuildRing();
+		ring.transform.localRotation = Quaternion.Euler(0, 20, 0);
 		Player.Drag(new Vector2(200, 1250), new Vector2(500, 1250), 15);
 		float released = ring.transform.localEulerAngles.y;
 		Player.Frame();
@@ -38,9 +39,9 @@ public class RingLeafPointTests
 			if (ring.GetComponent<iTween>() != null) snapFrom = ring.transform.localEulerAngles.y;
 		}
 		Assert.True(snapFrom >= 0, "no snap");
-		int angle = (int)(snapFrom + 0.5f), slot = angle / 13 + (angle % 13 > 7 ? 1 : 0);
 		Player.Frame(120);
-		Scene.Near(slot * 13.33f % 360, ring.transform.localEulerAngles.y, 0.01f);
+		Assert.True(Mathf.Abs(snapFrom - ring.transform.localEulerAngles.y) < 13.33f / 2, snapFrom + " snapped to " + ring.transform.localEulerAngles.y);
+		Scene.Near(0, (ring.transform.localEulerAngles.y + 0.005f) % 13.33f, 0.01f);
 		foreach (Transform child in ring.transform)
 		{
 			float d = Vector3.Distance(child.position, cam.position);
