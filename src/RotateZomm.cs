@@ -27,13 +27,8 @@ public class RotateZomm : MonoBehaviour {
 	}
 	
 	void Update () {
-			
-	
-	}
-	
-	void FixedUpdate()
-	{
 
+		// Touches are read once a frame, here, so a release is neither missed nor handled twice.
 		// Keeps spinning along the last drag direction after release; Rigid returns the decaying
 		// speed that gives the inertia.
 		if(bRotation)
@@ -111,7 +106,7 @@ public class RotateZomm : MonoBehaviour {
 				oldPosition2 = newPosition2;
 		
 				
-			}else if( Input.GetTouch(0).phase == TouchPhase.Stationary || Input.GetTouch(0).phase == TouchPhase.Stationary)
+			}else if( Input.GetTouch(0).phase == TouchPhase.Stationary || Input.GetTouch(1).phase == TouchPhase.Stationary)
 			{
 				
 				axisX = 0;

@@ -125,10 +125,8 @@ public class TestUP : MonoBehaviour {
 
 					
 					// Speed grows with finger motion and is capped at speed (60).
-					if(tempSpeed < speed)
-					{
-						tempSpeed = Mathf.Abs(axis_y) * speed * Time.deltaTime *8;
-					}else
+					tempSpeed = Mathf.Abs(axis_y) * speed * Time.deltaTime *8;
+					if(tempSpeed > speed)
 					{
 						tempSpeed = speed;
 					}
@@ -178,10 +176,8 @@ public class TestUP : MonoBehaviour {
 
 			if(moveMent == _MoveMent.VERTICEL)
 			{
-					if(tempSpeed < speed)
-					{
-						tempSpeed = Mathf.Abs(axis_y) * speed * Time.deltaTime *50;
-					}else
+					tempSpeed = Mathf.Abs(axis_y) * speed * Time.deltaTime *50;
+					if(tempSpeed > speed)
 					{
 						tempSpeed = speed;
 					}
