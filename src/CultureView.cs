@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class CultureView : MonoBehaviour {
 
-    public CultureView() { }
 	// Use this for initialization
 	void Start () {
 	

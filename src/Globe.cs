@@ -56,7 +56,7 @@ public class Globe  {
 
             if (g_language.Equals(languages[i]))
             {
-                return (int)i;
+                return i;
             }
         
         }
@@ -138,8 +138,6 @@ public class Globe  {
     /// Set back to true whenever a help view closes.
     /// </summary>
     public static bool b_MODEL_MENU=true;
-	public Globe() {
-	}
 
     public static bool b_ANIMATION = false;
 

@@ -122,8 +122,7 @@ public class Rotate : MonoBehaviour {
 		float distance = Mathf.Abs(angeltarget-transform.localEulerAngles.y);
 		
 		// The angular gap is passed as the iTween speed.
-		float _time = distance;		
-		iTween.RotateTo(gameObject,iTween.Hash("easeType",iTween.EaseType.spring,"islocal",true,"speed",_time,"rotation",new Vector3(0,angeltarget,0)));
+		iTween.RotateTo(gameObject,iTween.Hash("easeType",iTween.EaseType.spring,"islocal",true,"speed",distance,"rotation",new Vector3(0,angeltarget,0)));
 		tempSpeed = 0;		
 	}
 	
@@ -131,14 +130,11 @@ public class Rotate : MonoBehaviour {
 	{
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
 		RaycastHit hit;
-		GameObject gmp = null;
 		// Mask 1<<0 hits only the Default layer. The scene loaded is "model" plus the name of the
 		// hit object.
 		if(Physics.Raycast(ray, out hit, 100.0f,1<<0))
 		{
-			gmp = hit.collider.gameObject;	
-			string str = "model"+gmp.name;			
-			Application.LoadLevel(str);
+			Application.LoadLevel("model"+hit.collider.gameObject.name);
 		}
 	}
 	void OnGUI()

@@ -280,7 +280,7 @@ public class infoManage : MonoBehaviour {
 	int getPageIndex(int index){
 
 		if (index < 0) {
-			index = 26;;
+			index = 26;
 		}
 		if (index > 26) {
 			index = 0;

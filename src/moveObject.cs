@@ -244,7 +244,7 @@ public class moveObject : MonoBehaviour {
 					// out to dismiss if pulled far enough.
 					if (bTouch){
 						if (ga[0].localPosition.y <= 0 && ga [0].localPosition.y > - Globe.g_screen_width /2){
-							SpringPanel sp = SpringPanel.Begin(ga[0].gameObject, new Vector3(0, 0, 0), moveSpeed);
+							SpringPanel.Begin(ga[0].gameObject, new Vector3(0, 0, 0), moveSpeed);
 						}else if (ga[0].localPosition.y < 0){
 							SpringPanel.Begin(ga[0].gameObject, new Vector3(0, - 1280, 0), moveSpeed).onFinished = spOnFinishedForOut;
 						}else if (ga[0].localPosition.y > drag_to_top +Globe.g_screen_width /2){
@@ -293,7 +293,7 @@ public class moveObject : MonoBehaviour {
 		ga[0].collider.enabled = false;
 		gameObject.GetComponent<moveObject>().enabled = false;
 
-		GameObject scrollpanel = gameObject.transform.parent.gameObject;;
+		GameObject scrollpanel = gameObject.transform.parent.gameObject;
 		if (scrollpanel != null) {
 			scrollpanel.GetComponent<DragRect>().initInofsPosition();
 		}
