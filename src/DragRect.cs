@@ -101,7 +101,7 @@ public class DragRect : MonoBehaviour {
 
                         bShow = true;
 
-                        SpringPanel.Begin(gameObject, new Vector3(0, 1280f / 2, 0), 10.0f).onFinished=spOnFinished;
+                        SpringPanel.Begin(gameObject, new Vector3(0, Globe.g_screen_height / 2, 0), 10.0f).onFinished=spOnFinished;
                     
                     }
                     else
@@ -114,7 +114,7 @@ public class DragRect : MonoBehaviour {
                         
                         srcollView.customMovement = new Vector2(1, 0);
 
-                        SpringPanel.Begin(gameObject, new Vector3(0.0f,-1280f/2,0f), 10.0f).onFinished=spOnFinished1;
+                        SpringPanel.Begin(gameObject, new Vector3(0.0f,-Globe.g_screen_height/2,0f), 10.0f).onFinished=spOnFinished1;
 
                      
                     }
@@ -134,7 +134,7 @@ public class DragRect : MonoBehaviour {
        
 
         // Maps y from -640..640 to 0..1, for example y 0 gives alpha 0.5 and menu scale 0.95.
-        float dragVal = (transform.localPosition.y + 640) / 1280.0f;
+        float dragVal = (transform.localPosition.y + 640) / Globe.g_screen_height;
 
         spColor.alpha = dragVal;
 

@@ -35,8 +35,8 @@ public class Gyro3 : MonoBehaviour {
 		// Any exact zero component resets both angles to 0, not only a zero vector.
 		if(g.x != 0 && g.y != 0 && g.z != 0)
 		{
-			x = Mathf.Asin(g.y / Mathf.Sqrt(g.x*g.x+g.y*g.y+g.z*g.z)) * 180.0f / 3.1415927f;
-			y = Mathf.Asin(g.x / Mathf.Sqrt(g.x*g.x+g.y*g.y+g.z*g.z)) * 180.0f / 3.1415927f;
+			x = Mathf.Asin(g.y / Mathf.Sqrt(g.x*g.x+g.y*g.y+g.z*g.z)) * 180.0f / Mathf.PI;
+			y = Mathf.Asin(g.x / Mathf.Sqrt(g.x*g.x+g.y*g.y+g.z*g.z)) * 180.0f / Mathf.PI;
 		}
 		else{
 			x = 0;

@@ -35,14 +35,14 @@ public class InfosManage : MonoBehaviour {
 	void Update () {
 		
 		float mt = itemList[currentIndex].transform.localPosition.x;
-		// Neighbours sit 720 units either side of the current item; at the ends there is no
+		// Neighbours sit a screen width either side of the current item; at the ends there is no
 		// neighbour to move.
 		if(currentIndex -1 > -1){
-			itemList[currentIndex - 1].transform.localPosition = new Vector3(-720 + mt, itemList[currentIndex - 1].transform.localPosition.y, 0);
+			itemList[currentIndex - 1].transform.localPosition = new Vector3(-Globe.g_screen_width + mt, itemList[currentIndex - 1].transform.localPosition.y, 0);
 		}
 		
 		if(currentIndex +1  < 3){
-			itemList[currentIndex + 1].transform.localPosition = new Vector3(720 + mt, itemList[currentIndex + 1].transform.localPosition.y, 0);
+			itemList[currentIndex + 1].transform.localPosition = new Vector3(Globe.g_screen_width + mt, itemList[currentIndex + 1].transform.localPosition.y, 0);
 		}
 	}
 	

@@ -8,7 +8,7 @@ public class Model : MonoBehaviour {
 	}
 	
 	void Start () {
-		if(Screen.height > 1280)
+		if(Screen.height > Globe.g_screen_height)
 			imageWidth = 200;
 		Globe.ToMenuBackButtonEnable = true;
 	}

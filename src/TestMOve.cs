@@ -61,17 +61,17 @@ public class TestMOve : MonoBehaviour {
 		objs [1].transform.GetChild (1).GetChild (0).localPosition = new Vector3 (0, 0, 0);
 		// Only the centre page reacts to drags; the one moved aside is disabled.
 		objs[1].GetComponent<TestUP>().enabled=true;
-		objs[0].transform.localPosition=new Vector3(-720f,objs[0].transform.localPosition.y,0);
+		objs[0].transform.localPosition=new Vector3(-Globe.g_screen_width,objs[0].transform.localPosition.y,0);
 		objs[0].GetComponent<TestUP>().enabled=false;
 		objs[0].transform.GetChild(0).localPosition=new Vector3(0,0,0);
 		// Centres the title panel on a 1280-high screen, e.g. height 400 gives y 440.
-		objs[0].transform.GetChild(1).localPosition=new Vector3(0,(1280f-objs[0].transform.GetChild(1).gameObject.GetComponent<UIPanel>().height)/2,0);
+		objs[0].transform.GetChild(1).localPosition=new Vector3(0,(Globe.g_screen_height-objs[0].transform.GetChild(1).gameObject.GetComponent<UIPanel>().height)/2,0);
 		//创建新的drag Object
 
 		GameObject testNew = (GameObject)GameObject.Instantiate(Resources.Load("testInfo/test_info1")); 
-		// New pages sit under this object's first child, 720 units beside the centre.
+		// New pages sit under this object's first child, a screen width beside the centre.
 		testNew.transform.parent = this.transform.GetChild (0);
-		testNew.transform.localPosition = new Vector3 (720, -790f, 0);
+		testNew.transform.localPosition = new Vector3 (Globe.g_screen_width, -790f, 0);
 		testNew.transform.localScale = new Vector3 (1, 1, 1);
 		testNew.transform.GetChild (1).GetChild (0).localPosition = new Vector3 (-360, 0, 0);
 		objs [2] = testNew;
@@ -97,15 +97,15 @@ public class TestMOve : MonoBehaviour {
 		objs[1].transform.GetChild(1).localPosition=new Vector3(0,objs[1].transform.GetChild(1).localPosition.y,0);
 		objs [1].transform.GetChild (1).GetChild (0).localPosition = new Vector3 (0, 0, 0);
 		objs[1].GetComponent<TestUP>().enabled=true;
-		objs[2].transform.localPosition=new Vector3(720,objs[2].transform.localPosition.y,0);
+		objs[2].transform.localPosition=new Vector3(Globe.g_screen_width,objs[2].transform.localPosition.y,0);
 		objs[2].GetComponent<TestUP>().enabled=false;
 		objs[2].transform.GetChild(0).localPosition=new Vector3(0,0,0);
-		objs[2].transform.GetChild(1).localPosition=new Vector3(0,(1280f-objs[2].transform.GetChild(1).gameObject.GetComponent<UIPanel>().height)/2,0);
+		objs[2].transform.GetChild(1).localPosition=new Vector3(0,(Globe.g_screen_height-objs[2].transform.GetChild(1).gameObject.GetComponent<UIPanel>().height)/2,0);
 		//创建新的drag Object
 
 		GameObject testNew = (GameObject)GameObject.Instantiate(Resources.Load("testInfo/test_info1")); 
 		testNew.transform.parent = this.transform.GetChild (0);
-		testNew.transform.localPosition = new Vector3 (-720, -790f, 0);
+		testNew.transform.localPosition = new Vector3 (-Globe.g_screen_width, -790f, 0);
 		testNew.transform.localScale = new Vector3 (1, 1, 1);
 		testNew.transform.GetChild (1).GetChild (0).localPosition = new Vector3 (360, 0, 0);
 		objs [0] = testNew;

@@ -43,9 +43,9 @@ public class TestUP : MonoBehaviour {
 
 		// Scroll range above the screen height, e.g. a 2000-high collider allows 720 units of
 		// scroll.
-		drag_to_top = box.size.y-1280;
+		drag_to_top = box.size.y-Globe.g_screen_height;
 
-		titilePic_y = (1280f - ga [1].gameObject.GetComponent<UIPanel> ().height) / 2;
+		titilePic_y = (Globe.g_screen_height - ga [1].gameObject.GetComponent<UIPanel> ().height) / 2;
 
 		viewState = State.TOP;
 	}
@@ -193,12 +193,12 @@ public class TestUP : MonoBehaviour {
 			{
 				if(ga[0].localPosition.y < -Globe.g_screen_width/2)
 				{
-					SpringPosition.Begin (ga [0].gameObject, new Vector3 (0, -1280, 0), moveSpeed);
+					SpringPosition.Begin (ga [0].gameObject, new Vector3 (0, -Globe.g_screen_height, 0), moveSpeed);
 					tempSpeed = 0;
 					return;
 				}else if(ga[0].localPosition.y > drag_to_top + Globe.g_screen_width/2 )
 				{
-					SpringPosition.Begin (ga [0].gameObject, new Vector3 (0, drag_to_top+1280, 0), moveSpeed).onFinished = spOnFinishedForTop;
+					SpringPosition.Begin (ga [0].gameObject, new Vector3 (0, drag_to_top+Globe.g_screen_height, 0), moveSpeed).onFinished = spOnFinishedForTop;
 					tempSpeed = 0;
 					return;
 					
@@ -228,13 +228,13 @@ public class TestUP : MonoBehaviour {
 						if (ga [0].localPosition.y > -Globe.g_screen_width / 2) {
 								SpringPosition.Begin (ga [0].gameObject, Vector3.zero, moveSpeed);
 						} else {
-								SpringPosition.Begin (ga [0].gameObject, new Vector3 (0, -1280, 0), moveSpeed);
+								SpringPosition.Begin (ga [0].gameObject, new Vector3 (0, -Globe.g_screen_height, 0), moveSpeed);
 								// Pulled far below the start, the view counts as moved to the
 								// bottom.
 								viewState = State.BOTTOM;
 						}
 				} else if (ga [0].localPosition.y > drag_to_top + Globe.g_screen_width / 2) {
-					SpringPosition.Begin (ga [0].gameObject, new Vector3 (0, drag_to_top + 1280, 0), moveSpeed).onFinished = spOnFinishedForTop;
+					SpringPosition.Begin (ga [0].gameObject, new Vector3 (0, drag_to_top + Globe.g_screen_height, 0), moveSpeed).onFinished = spOnFinishedForTop;
 				} else if (ga [0].localPosition.y > drag_to_top) {
 						SpringPosition.Begin (ga [0].gameObject, new Vector3 (0, drag_to_top, 0), moveSpeed);
 				}
@@ -263,7 +263,7 @@ public class TestUP : MonoBehaviour {
 	void moveTopFinished()
 	{
 		// After scrolling off the top the content jumps back below the screen.
-		ga [0].localPosition = new Vector3 (0,-1280f,0);
+		ga [0].localPosition = new Vector3 (0,-Globe.g_screen_height,0);
 		viewState = State.BOTTOM;
 	}
 

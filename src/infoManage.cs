@@ -216,9 +216,9 @@ public class infoManage : MonoBehaviour {
 		int[] dpageindex = {lpageindex,curpageindex,rpageindex};
 		Vector3[] dpos = new Vector3[3]; 
 
-		dpos[0] = new Vector3(-720, -640, 0);
+		dpos[0] = new Vector3(-Globe.g_screen_width, -640, 0);
 		dpos[1] = new Vector3(0, -640, 0);
-		dpos[2] = new Vector3(720, -640, 0);
+		dpos[2] = new Vector3(Globe.g_screen_width, -640, 0);
 
 		currentIndex = index;
 
@@ -246,7 +246,7 @@ public class infoManage : MonoBehaviour {
 			objs[i] = item;
 		}
 
-		// Overrides the fixed 720 offsets with the real screen width.
+		// Resets each slot's content and centres its title panel.
 		initObjects ();
 	}
 

@@ -105,9 +105,9 @@ public class moveObject : MonoBehaviour {
 		
 		if (ga [0].localPosition.y < 0 && ga [0].localPosition.y  > -Globe.g_screen_height) {
 				
-			// Pull-down progress over 1280 units; pulled 640 down, f = 0.5, the backdrop is half
+			// Pull-down progress over one screen height; pulled 640 down, f = 0.5, the backdrop is half
 			// faded and the menu scaled to 0.95.
-			float f = Mathf.Abs (ga [0].localPosition.y ) / 1280;
+			float f = Mathf.Abs (ga [0].localPosition.y ) / Globe.g_screen_height;
 			spColor.alpha = 1 - f;
 			bgColor.transform.localPosition = new Vector3(0, ga [0].localPosition.y , 0);
 			float scale = 0.9f + 0.1f*f;
@@ -115,7 +115,7 @@ public class moveObject : MonoBehaviour {
 			
 		}else if(ga [0].localPosition.y >= drag_to_top){
 			
-			float ff = (ga [0].localPosition.y - drag_to_top) / 1280 ;
+			float ff = (ga [0].localPosition.y - drag_to_top) / Globe.g_screen_height ;
 			spColor.alpha = 1 - ff;
 			bgColor.transform.localPosition = new Vector3(0, ga [0].localPosition.y - drag_to_top, 0);
 			
@@ -216,11 +216,11 @@ public class moveObject : MonoBehaviour {
 
 					// Dismiss threshold is half the screen width, measured vertically.
 					if (ga [0].localPosition.y < -Globe.g_screen_width/2){
-						SpringPanel.Begin(ga[0].gameObject, new Vector3(0, - 1280, 0), moveSpeed).onFinished = spOnFinishedForOut;
+						SpringPanel.Begin(ga[0].gameObject, new Vector3(0, - Globe.g_screen_height, 0), moveSpeed).onFinished = spOnFinishedForOut;
 						tempSpeed = 0;
 						return;
 					}else if (ga [0].localPosition.y > drag_to_top + Globe.g_screen_width/2){
-						SpringPanel.Begin(ga[0].gameObject, new Vector3(0, drag_to_top + 1280, 0), moveSpeed).onFinished = spOnFinishedForOut;
+						SpringPanel.Begin(ga[0].gameObject, new Vector3(0, drag_to_top + Globe.g_screen_height, 0), moveSpeed).onFinished = spOnFinishedForOut;
 						tempSpeed = 0;
 						return;
 					}
@@ -246,9 +246,9 @@ public class moveObject : MonoBehaviour {
 						if (ga[0].localPosition.y <= 0 && ga [0].localPosition.y > - Globe.g_screen_width /2){
 							SpringPanel.Begin(ga[0].gameObject, new Vector3(0, 0, 0), moveSpeed);
 						}else if (ga[0].localPosition.y < 0){
-							SpringPanel.Begin(ga[0].gameObject, new Vector3(0, - 1280, 0), moveSpeed).onFinished = spOnFinishedForOut;
+							SpringPanel.Begin(ga[0].gameObject, new Vector3(0, - Globe.g_screen_height, 0), moveSpeed).onFinished = spOnFinishedForOut;
 						}else if (ga[0].localPosition.y > drag_to_top +Globe.g_screen_width /2){
-							SpringPanel.Begin(ga[0].gameObject, new Vector3(0, drag_to_top + 1280, 0), moveSpeed).onFinished = spOnFinishedForOut;
+							SpringPanel.Begin(ga[0].gameObject, new Vector3(0, drag_to_top + Globe.g_screen_height, 0), moveSpeed).onFinished = spOnFinishedForOut;
 						}else if (ga[0].localPosition.y > drag_to_top ){
 							SpringPanel.Begin(ga[0].gameObject, new Vector3(0, drag_to_top, 0), moveSpeed);
 						}
