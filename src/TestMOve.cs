@@ -10,11 +10,11 @@ public class TestMOve : MonoBehaviour {
 	 
 
 	// Use this for initialization
-	private Transform gg;
+	private Transform centerContent;
 	void Start ()
 	{
 		// The centre page's content is the drag source whose x every page follows.
-		gg = objs [1].transform.GetChild (0);
+		centerContent = objs [1].transform.GetChild (0);
 
 	} 
 	
@@ -23,7 +23,7 @@ public class TestMOve : MonoBehaviour {
 
 		// Copies the dragged x to all pages so they slide together; title children move at half
 		// speed offset by 360 per slot, e.g. w = -720 puts the right title at -360 - (-360) = 0.
-		float w = gg.localPosition.x;
+		float w = centerContent.localPosition.x;
 		objs[0].transform.GetChild(0).localPosition=new Vector3(w,objs[0].transform.GetChild(0).localPosition.y,0);
 		objs[1].transform.GetChild(0).localPosition=new Vector3(w,objs[1].transform.GetChild(0).localPosition.y,0);
 		objs[2].transform.GetChild(0).localPosition=new Vector3(w,objs[2].transform.GetChild(0).localPosition.y,0);
@@ -47,7 +47,7 @@ public class TestMOve : MonoBehaviour {
 	public void moveLeft()
 	{
 		// Tracks the incoming page before the array shifts, since it becomes the new centre.
-		gg = objs [2].transform.GetChild (0);
+		centerContent = objs [2].transform.GetChild (0);
 		//删除第一个
 		Destroy (objs [0]);
 		//备份第二个
@@ -84,7 +84,7 @@ public class TestMOve : MonoBehaviour {
 	/// </summary>
 	public void moveRight()
 	{
-		gg = objs [0].transform.GetChild (0);
+		centerContent = objs [0].transform.GetChild (0);
 		//删除第一个
 		Destroy (objs [2]);
 		//备份第二个

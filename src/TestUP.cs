@@ -9,7 +9,7 @@ public class TestUP : MonoBehaviour {
 	public float moveSpeed = 10f;
 	private float speed = 60;
 
-	private  TestMOve tt;
+	private  TestMOve pageManager;
 	private SpringPosition.OnFinished spOnFinished;
 	private SpringPosition.OnFinished spOnFinishedRight;
 	private SpringPosition.OnFinished spOnFinishedForTop;
@@ -31,7 +31,7 @@ public class TestUP : MonoBehaviour {
 				ga [0] = this.transform.GetChild (0);
 				ga [1] = this.transform.GetChild (1);
 		// Expects to be two levels below the TestMOve object.
-		tt = this.transform.parent.parent.gameObject.GetComponent<TestMOve> ();
+		pageManager = this.transform.parent.parent.gameObject.GetComponent<TestMOve> ();
 
 		dragObject = ga [0].gameObject.GetComponent<UIDragObject> ();
 
@@ -252,12 +252,12 @@ public class TestUP : MonoBehaviour {
 	void testSet()
 	{
 
-		tt.moveLeft ();
+		pageManager.moveLeft ();
 	}
 
 	void rightFinished()
 	{
-		tt.moveRight();
+		pageManager.moveRight();
 	}
 
 	void moveTopFinished()

@@ -13,7 +13,7 @@ public class infoManage : MonoBehaviour {
 	public GameObject modelScroll;
 	private UIScrollView scrollView;
 	public GameObject[] InfoPages;
-	private Transform gg;
+	private Transform centerContent;
 	void Start () {
 		txtPath = Globe.getInfoLanguagePath ();
 		for (int i =0;i<27;i++){
@@ -36,14 +36,14 @@ public class infoManage : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// gg stays null until createInfoViewIndex or a swipe sets it, so nothing moves before the
-		// first page is opened.
-		if (gg == null)
+		// centerContent stays null until createInfoViewIndex or a swipe sets it, so nothing moves
+		// before the first page is opened.
+		if (centerContent == null)
 			return;
 
 		// dX is the horizontal drag offset of the page being followed; every slot copies it so the
 		// three pages slide as one strip.
-		float dX = gg.localPosition.x;
+		float dX = centerContent.localPosition.x;
 		
 		objs [0].transform.GetChild(0).localPosition = new Vector3(dX, objs [0].transform.GetChild(0).localPosition.y, 0);
 		objs [1].transform.GetChild(0).localPosition = new Vector3(dX, objs [1].transform.GetChild(0).localPosition.y, 0);
@@ -69,7 +69,7 @@ public class infoManage : MonoBehaviour {
 
 		// Follow the incoming page's content, which is at its tweened offset, so the strip keeps
 		// tracking it until it is reset below.
-		gg = objs [2].transform.GetChild (0);
+		centerContent = objs [2].transform.GetChild (0);
 		
 		objs [0].SetActive (false);
 		objs [0] = objs [1]; 
@@ -116,7 +116,7 @@ public class infoManage : MonoBehaviour {
 	/// </summary>
 	public void moveRight(){
 
-		gg = objs [0].transform.GetChild (0);
+		centerContent = objs [0].transform.GetChild (0);
 		
 		objs [2].SetActive (false);
 		
@@ -236,7 +236,7 @@ public class infoManage : MonoBehaviour {
 				item.transform.GetChild(1).GetChild(0).localPosition = new Vector3(360,0,0);
 				break;
 			case 1:
-				gg = item.transform.GetChild(0);
+				centerContent = item.transform.GetChild(0);
 				item.transform.GetChild(1).GetChild(0).localPosition = new Vector3(0,0,0);
 				break;
 			case 2:
@@ -257,17 +257,17 @@ public class infoManage : MonoBehaviour {
 	void createPageForIndex(int index, bool bleft){
 
 		int xpos = -Globe.g_screen_width;
-		int xRight = 360;
+		int titleX = 360;
 		int objIndex = 0;
 		if (bleft) {
 			xpos = Globe.g_screen_width;
-			xRight = -360;
+			titleX = -360;
 			objIndex = 2;
 		}
 
 		InfoPages[index].SetActive(true);
 		InfoPages[index].transform.localPosition = new Vector3(xpos, -640, 0);
-		InfoPages[index].transform.GetChild(1).GetChild(0).localPosition = new Vector3(xRight,0,0);
+		InfoPages[index].transform.GetChild(1).GetChild(0).localPosition = new Vector3(titleX,0,0);
 
 		objs[objIndex] = InfoPages[index];
 		InfoPages [index].GetComponent<moveObject> ().enabled = false;

@@ -10,7 +10,7 @@ public class moveObject : MonoBehaviour {
 	
 	private const float EPSINON = 0.001f;
 	
-	private infoManage tt;
+	private infoManage pageManager;
 	
 	private SpringPosition.OnFinished spOnFinished;
 	private SpringPosition.OnFinished spOnFinishedRight;
@@ -39,7 +39,7 @@ public class moveObject : MonoBehaviour {
 	
 	UITexture titlePic;
 	
-	private float topPicWidth;
+	private float topPicHeight;
 
 	private bool b_lock;
 	
@@ -57,7 +57,7 @@ public class moveObject : MonoBehaviour {
 		
 		// Expects the page to sit two levels under the infoManage object, as createInfoViewIndex
 		// arranges.
-		tt = transform.parent.parent.gameObject.GetComponent<infoManage> (); 
+		pageManager = transform.parent.parent.gameObject.GetComponent<infoManage> (); 
 		
 		dragObject = ga[0].gameObject.GetComponent<UIDragObject>();
 		
@@ -71,9 +71,9 @@ public class moveObject : MonoBehaviour {
 		// the bottom.
 		drag_to_top = bc.size.y - Globe.g_screen_height;
 		
-		topPicWidth = ga[1].gameObject.GetComponent<UIPanel>().height;
+		topPicHeight = ga[1].gameObject.GetComponent<UIPanel>().height;
 		
-		titilePic_y = (Globe.g_screen_height -  topPicWidth)/2;
+		titilePic_y = (Globe.g_screen_height -  topPicHeight)/2;
 		
 		GameObject bg = GameObject.Find("blackMenu");
 		if (bg != null) {
@@ -128,7 +128,7 @@ public class moveObject : MonoBehaviour {
 
 			// Title darkens as it rises, down to a floor of 0.5; at half the panel height above
 			// rest it reaches that floor.
-			float m  = (1 - (ga[1].localPosition.y - titilePic_y) / (topPicWidth/2));
+			float m  = (1 - (ga[1].localPosition.y - titilePic_y) / (topPicHeight/2));
 			if (titlePic != null) {
 				if(m < 0.5f){
 					m = 0.5f;
@@ -265,14 +265,14 @@ public class moveObject : MonoBehaviour {
 	void leftFinished(){
 
 		removeTweenPosition ();
-		tt.moveLeft ();
+		pageManager.moveLeft ();
 		Debug.Log ("left");
 	}
 	
 	void rightFinished(){
 
 		removeTweenPosition ();
-		tt.moveRight ();
+		pageManager.moveRight ();
 		Debug.Log ("right");
 	}
 	
