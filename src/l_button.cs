@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class l_button : MonoBehaviour {
-    GameObject vb = null;
+    GameObject sectionView = null;
     GameObject cuView = null;
     bool bshow = true;
 	// Use this for initialization
@@ -22,8 +22,8 @@ public class l_button : MonoBehaviour {
         cuView = GameObject.Find("Culture_View");
         cuView.transform.GetChild(0).gameObject.SetActive(true);
         GameObject go = GameObject.FindWithTag("CultureScroller");
-        vb = GameObject.Find("lishi");
-        popToObjectView(go.transform.GetChild(2).gameObject, vb);
+        sectionView = GameObject.Find("lishi");
+        popToObjectView(go.transform.GetChild(2).gameObject, sectionView);
         // Disabled until the flip passes 270 degrees, so a second click cannot start overlapping
         // tweens.
         collider.enabled = false;
@@ -45,8 +45,8 @@ public class l_button : MonoBehaviour {
         // Fires once, when the rotation passes 270 degrees; bshow blocks repeats on later steps.
         if (obj.transform.localRotation.eulerAngles.y >= 270f && bshow)
         {
-            // Reads vb, so OnClick must have run first.
-            GameObject theObj = vb.transform.GetChild(0).gameObject;
+            // Reads sectionView, so OnClick must have run first.
+            GameObject theObj = sectionView.transform.GetChild(0).gameObject;
             theObj.SetActive(false);
             cuView.transform.GetChild(0).gameObject.SetActive(true);
             bshow = false;

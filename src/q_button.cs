@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class q_button : MonoBehaviour {
-    GameObject vb = null;
+    GameObject sectionView = null;
     GameObject cuView = null;
     bool bshow = true;
 	// Use this for initialization
@@ -23,9 +23,9 @@ public class q_button : MonoBehaviour {
         cuView = GameObject.Find("Culture_View");
         cuView.transform.GetChild(0).gameObject.SetActive(true);
         GameObject go = GameObject.FindWithTag("CultureScroller");
-        vb = GameObject.Find("qicai");
+        sectionView = GameObject.Find("qicai");
         // Uses the scroller's second child, where l_button uses the third.
-        popToObjectView(go.transform.GetChild(1).gameObject, vb);
+        popToObjectView(go.transform.GetChild(1).gameObject, sectionView);
         // Disabled until the flip passes 270 degrees, so repeat clicks cannot stack tweens.
         collider.enabled = false;
         go.transform.parent.gameObject.GetComponent<UIPanel>().alpha = 0;
@@ -46,7 +46,7 @@ public class q_button : MonoBehaviour {
         // Fires once, when the rotation passes 270 degrees; bshow blocks repeats.
         if (obj.transform.localRotation.eulerAngles.y >= 270f && bshow)
         {
-            GameObject theObj = vb.transform.GetChild(0).gameObject;
+            GameObject theObj = sectionView.transform.GetChild(0).gameObject;
             theObj.SetActive(false);
             // Looks Culture_View up again instead of reusing cuView.
             GameObject.Find("Culture_View").transform.GetChild(0).gameObject.SetActive(true);

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class w_button : MonoBehaviour {
 
-    private GameObject vb;
+    private GameObject sectionView;
     private GameObject cuView;
 	void Start () {
         // Moves the button down by half the screen height left outside Globe.spaceVal; at height
@@ -24,8 +24,8 @@ public class w_button : MonoBehaviour {
         cuView.transform.GetChild(0).gameObject.SetActive(true);
         GameObject cObject = GameObject.FindWithTag("CultureScroller");
         //得到的是框的位置
-        vb = GameObject.Find("mucai");
-        popToObjectView(cObject.transform.GetChild(0).gameObject, vb);
+        sectionView = GameObject.Find("mucai");
+        popToObjectView(cObject.transform.GetChild(0).gameObject, sectionView);
         
         // Disables clicks until the flip passes 270 degrees, so a second tap cannot start
         // overlapping tweens.
@@ -63,7 +63,7 @@ public class w_button : MonoBehaviour {
         // the view's local Y angle first reaches 270 degrees.
         if (obj.transform.localRotation.eulerAngles.y >= 270f && bshow)
         {
-            GameObject fObj = vb.transform.GetChild(0).gameObject;
+            GameObject fObj = sectionView.transform.GetChild(0).gameObject;
             fObj.SetActive(false);
 
             GameObject.Find("Culture_View").transform.GetChild(0).gameObject.SetActive(true);
